@@ -1,0 +1,31 @@
+using UnityEngine;
+using UnityEngine.UI;
+using UnityEngine.SceneManagement;
+using System.Linq.Expressions;
+
+public class HardManager : MonoBehaviour
+{
+    public static float time;
+    
+    void Start()
+    {
+        time = 0;
+        
+    }
+    public void Update()
+    {
+        
+        time += Time.deltaTime;
+         Debug.Log("solo2" + time.ToString());
+         if(time > 30)
+         {
+            SceneManager.LoadScene("SoloEndingScene");
+         }
+
+        // Escキーが押されたらアプリケーションを終了
+        if (Input.GetKeyDown(KeyCode.Escape))
+        {
+            Application.Quit();
+        }
+    }
+}

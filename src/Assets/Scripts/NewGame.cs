@@ -1,0 +1,21 @@
+using UnityEngine;
+
+public class NewGame : MonoBehaviour
+{
+    [SerializeField]
+    private Renderer _target;
+    [SerializeField]
+    private float _cycle = 1f;
+
+	private double _time;
+
+	/// <summary>
+	/// 毎フレーム実行されるメソッド
+	/// </summary>
+	private void Update()
+	{
+		_time += Time.deltaTime;
+		var alpha = Mathf.Repeat((float)_time, _cycle);
+		_target.enabled = (alpha < _cycle * 0.5f) == false;
+	}
+}
