@@ -14,6 +14,12 @@ public class nakamaup : MonoBehaviour
     //自機の体力
     public int currentHealth2;
 
+    void Start()
+    {
+        // 初期体力を最大に設定
+        currentHealth2 = maxHealth2;
+    }
+
     // Update は 1 フレームに 1 回呼び出されます
     void Update()
     {
@@ -58,7 +64,12 @@ public class nakamaup : MonoBehaviour
     // ダメージを受けるメソッド
     public void TakeDamage(int damage)
     {
-
+        currentHealth2 -= damage;
+        if (currentHealth2 <= 0)
+        {
+            currentHealth2 = 0;
+            gameObject.SetActive(false);
+        }
     }
 
 

@@ -1,0 +1,50 @@
+// Stand-in for the Unity engine, written for spAce-Croissant's scripts (not Unity's code):
+// UnityEngine.UI's Text, Selectable, Button, ColorBlock and Slider, and UnityEngine.EventSystems' EventSystem.
+using System.Linq;
+
+namespace UnityEngine.UI
+{
+    public class Text : Component
+    {
+        public string text = "";
+        public Color color = Color.white;
+    }
+
+    public struct ColorBlock
+    {
+        public Color normalColor;
+    }
+
+    public class Selectable : Component
+    {
+        public ColorBlock colors = new ColorBlock { normalColor = Color.white };
+
+        public Selectable FindSelectableOnUp() => Nearest(1);
+        public Selectable FindSelectableOnDown() => Nearest(-1);
+
+        // The nearest active Selectable above (1) or below (-1) this one.
+        Selectable Nearest(float direction) => Engine.All<Selectable>()
+            .Where(s => (s.transform.position.y - transform.position.y) * direction > 0)
+            .OrderBy(s => System.Math.Abs(s.transform.position.y - transform.position.y))
+            .FirstOrDefault();
+    }
+
+    public class Button : Selectable { }
+
+    public class Slider : Component
+    {
+        public float value, maxValue = 1f;
+    }
+}
+
+namespace UnityEngine.EventSystems
+{
+    public class EventSystem : Component
+    {
+        public static EventSystem current => Engine.All<EventSystem>().FirstOrDefault();
+
+        public GameObject currentSelectedGameObject { get; private set; }
+
+        public void SetSelectedGameObject(GameObject selected) => currentSelectedGameObject = selected;
+    }
+}
