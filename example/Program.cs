@@ -1,4 +1,4 @@
-// The host's part for spAce-Croissant, which Unity plays in the game: it builds the named scene (Scenes.cs),
+// The host's part that Unity plays for spAce-Croissant: it builds the named scene (Scenes.cs),
 // steps one frame of 1/60 s for each line of standard input, and prints the screen at the end.
 using System;
 using System.Collections.Generic;
