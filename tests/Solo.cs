@@ -20,6 +20,16 @@ public class ModeSelect
     }
 
     [Fact]
+    public void WithoutTheEventSystemsNavigationTheScriptMovesTheFocusOneButton()
+    {
+        Start("SelectScene2");
+        Play("\n");
+        EventSystem.current.sendNavigationEvents = false;
+        Play("DownArrow\n\nDownArrow\n\nUpArrow");
+        Assert.Equal("Hard", EventSystem.current.currentSelectedGameObject.name);
+    }
+
+    [Fact]
     public void AButtonWithNoSceneNameLogsTheErrorAndLoadsNothing()
     {
         Start("SelectScene2");

@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine, written for spAce-Croissant's scripts (not Unity's code):
-// UnityEngine.UI's Text, Selectable, Button, ColorBlock and Slider, and UnityEngine.EventSystems' EventSystem.
+// UnityEngine.UI's Text, Selectable, Button, ColorBlock and Slider, and UnityEngine.EventSystems' EventSystem with its input module's move.
 using System.Linq;
 
 namespace UnityEngine.UI
@@ -39,12 +39,24 @@ namespace UnityEngine.UI
 
 namespace UnityEngine.EventSystems
 {
-    public class EventSystem : Component
+    public class EventSystem : MonoBehaviour
     {
         public static EventSystem current => Engine.All<EventSystem>().FirstOrDefault();
+
+        public bool sendNavigationEvents = true;
 
         public GameObject currentSelectedGameObject { get; private set; }
 
         public void SetSelectedGameObject(GameObject selected) => currentSelectedGameObject = selected;
+
+        // The input module's move: Up and Down take the focus to the Selectable above or below.
+        void Update()
+        {
+            var selectable = currentSelectedGameObject?.GetComponent<UI.Selectable>();
+            if (!sendNavigationEvents || selectable == null) return;
+            var next = Input.GetKeyDown(KeyCode.UpArrow) ? selectable.FindSelectableOnUp()
+                : Input.GetKeyDown(KeyCode.DownArrow) ? selectable.FindSelectableOnDown() : null;
+            if (next != null) currentSelectedGameObject = next.gameObject;
+        }
     }
 }

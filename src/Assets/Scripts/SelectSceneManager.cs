@@ -24,12 +24,12 @@ public class SelectSceneManager : MonoBehaviour
             }
         }
 
-        // 上下キーで選択を明示的に切り替える
-        if (Input.GetKeyDown(KeyCode.UpArrow))
+        // EventSystemがナビゲーションを送らない場合に、上下キーで選択を明示的に切り替える
+        if (!EventSystem.current.sendNavigationEvents && Input.GetKeyDown(KeyCode.UpArrow))
         {
             SelectPreviousButton();
         }
-        if (Input.GetKeyDown(KeyCode.DownArrow))
+        if (!EventSystem.current.sendNavigationEvents && Input.GetKeyDown(KeyCode.DownArrow))
         {
             SelectNextButton();
         }

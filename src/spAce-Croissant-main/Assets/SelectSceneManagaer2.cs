@@ -21,9 +21,9 @@ public class SelectSceneManagaer2 : MonoBehaviour
             // 選択状態にする
             EventSystem.current.SetSelectedGameObject(firstButton);
         }
-        // 上下キーで選択を切り替える
-        if (Input.GetKeyDown(KeyCode.UpArrow)) { SelectPreviousButton(); }
-        if (Input.GetKeyDown(KeyCode.DownArrow)) { SelectNextButton(); }
+        // EventSystemがナビゲーションを送らない場合に、上下キーで選択を切り替える
+        if (!EventSystem.current.sendNavigationEvents && Input.GetKeyDown(KeyCode.UpArrow)) { SelectPreviousButton(); }
+        if (!EventSystem.current.sendNavigationEvents && Input.GetKeyDown(KeyCode.DownArrow)) { SelectNextButton(); }
         if (Input.GetKeyDown(KeyCode.Escape))
         {
             Application.Quit();
