@@ -56,7 +56,7 @@ namespace UnityEngine.EventSystems
             if (!sendNavigationEvents || selectable == null) return;
             var next = Input.GetKeyDown(KeyCode.UpArrow) ? selectable.FindSelectableOnUp()
                 : Input.GetKeyDown(KeyCode.DownArrow) ? selectable.FindSelectableOnDown() : null;
-            if (next != null) currentSelectedGameObject = next.gameObject;
+            if (next != null) SetSelectedGameObject(next.gameObject);
         }
     }
 }
