@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine, written for spAce-Croissant's scripts (not Unity's code):
-// Camera, Screen, Renderer, SpriteRenderer, Rigidbody2D, Collider2D, Collision2D, AudioSource, AudioClip, GraphicsBuffer.
+// Camera, Screen, Renderer, SpriteRenderer, Rigidbody2D, Collider2D, Collision2D, AudioSource, AudioClip.
 namespace UnityEngine
 {
     // Orthographic; the main one is the camera tagged MainCamera.
@@ -76,6 +76,4 @@ namespace UnityEngine
 
         public void Play() => System.Console.WriteLine("Play " + clip.name);
     }
-
-    public class GraphicsBuffer { }
 }
