@@ -11,7 +11,7 @@ public class Bullet1 : MonoBehaviour
         if (other.gameObject.CompareTag("Player2"))
         {
             // hitEffectに指定したエフェクトを弾が敵に当たった位置に発生させる
-            GameObject effect = Instantiate(
+            Instantiate(
                 hitEffect, other.transform.position, Quaternion.identity);
             // 弾は敵に当たると消える
             gameObject.SetActive(false);
@@ -19,7 +19,7 @@ public class Bullet1 : MonoBehaviour
          if (other.gameObject.CompareTag("nakama34"))
         {
             // hitEffectに指定したエフェクトを弾が敵に当たった位置に発生させる
-            GameObject effect = Instantiate(
+            Instantiate(
                 hitEffect2, other.transform.position, Quaternion.identity);
             // 弾は敵に当たると消える
             gameObject.SetActive(false);
