@@ -17,15 +17,15 @@ public class EndingManager : MonoBehaviour
         hiddenObject.SetActive(false);
         hiddenObject2.SetActive(false);
         // 勝敗判定
-        var a = sentou.currentHealth;
-        var b = sentou2.currentHealth2;
-        if (a != 0 && b == 0)
+        var p1Health = sentou.currentHealth;
+        var p2Health = sentou2.currentHealth2;
+        if (p1Health != 0 && p2Health == 0)
         {
             // プレイヤー１の勝利
             hiddenObject.SetActive(true);
 
         }
-        else if (a == 0 && b != 0)
+        else if (p1Health == 0 && p2Health != 0)
         {
             // プレイヤー２の勝利
             hiddenObject2.SetActive(true);

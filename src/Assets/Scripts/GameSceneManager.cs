@@ -17,11 +17,11 @@ public class GameSceneManager : MonoBehaviour
 
     void Update()
     {
-        var a = sentou.currentHealth;
-        var b = sentou2.currentHealth2;
+        var p1Health = sentou.currentHealth;
+        var p2Health = sentou2.currentHealth2;
 
         // 勝敗が決まっていたら時間カウントを停止
-        if (a == 0 || b == 0)
+        if (p1Health == 0 || p2Health == 0)
         {
             return;
         }

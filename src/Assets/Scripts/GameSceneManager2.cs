@@ -17,10 +17,10 @@ public class GameSceneManager2 : MonoBehaviour
     public void Update()
     {
         
-        var a = sentou.currentHealth;
-        var b = sentou2.currentHealth2;
+        var p1Health = sentou.currentHealth;
+        var p2Health = sentou2.currentHealth2;
         // 勝敗判定
-        if (a != 0 && b != 0)
+        if (p1Health != 0 && p2Health != 0)
         {
             
 

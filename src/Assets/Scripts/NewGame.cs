@@ -15,7 +15,7 @@ public class NewGame : MonoBehaviour
 	private void Update()
 	{
 		_time += Time.deltaTime;
-		var alpha = Mathf.Repeat((float)_time, _cycle);
-		_target.enabled = (alpha < _cycle * 0.5f) == false;
+		var timeInCycle = Mathf.Repeat((float)_time, _cycle);
+		_target.enabled = (timeInCycle < _cycle * 0.5f) == false;
 	}
 }

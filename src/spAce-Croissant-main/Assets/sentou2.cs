@@ -96,9 +96,9 @@ public class sentou2 : MonoBehaviour
         }
 
         //Bulletキャラクターを自分の位置に出現させて、下向きに飛ばす
-        GameObject bullet2 = Instantiate(bulletObjA, transform.position, transform.rotation); //追加
-        Rigidbody2D rigid2 = bullet2.GetComponent<Rigidbody2D>();
-        rigid2.AddForce(Vector2.down * 10f, ForceMode2D.Impulse);
+        GameObject bullet = Instantiate(bulletObjA, transform.position, transform.rotation); //追加
+        Rigidbody2D rigid = bullet.GetComponent<Rigidbody2D>();
+        rigid.AddForce(Vector2.down * 10f, ForceMode2D.Impulse);
 
         curShotDelay = 0;
     }
