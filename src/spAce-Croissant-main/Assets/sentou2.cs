@@ -5,8 +5,8 @@ using UnityEngine.SceneManagement;
 
 public class sentou2 : MonoBehaviour
 {
-    public GameObject bulletObjA; //追加
-    public GameObject bulletObjB; //追加
+    public GameObject bulletObjA;
+    public GameObject bulletObjB;
     public float moveSpeed = 5f;
     public float maxShotDelay;
     public float curShotDelay;
@@ -71,7 +71,7 @@ public class sentou2 : MonoBehaviour
 
     }
 
-    void Move() //追加
+    void Move()
     {
         if (Input.GetKey(KeyCode.LeftArrow))
         {
@@ -96,14 +96,14 @@ public class sentou2 : MonoBehaviour
         }
 
         //Bulletキャラクターを自分の位置に出現させて、下向きに飛ばす
-        GameObject bullet = Instantiate(bulletObjA, transform.position, transform.rotation); //追加
+        GameObject bullet = Instantiate(bulletObjA, transform.position, transform.rotation);
         Rigidbody2D rigid = bullet.GetComponent<Rigidbody2D>();
         rigid.AddForce(Vector2.down * 10f, ForceMode2D.Impulse);
 
         curShotDelay = 0;
     }
 
-    void Reload() //追加
+    void Reload()
     {
         curShotDelay += Time.deltaTime;
     }

@@ -5,7 +5,7 @@ using UnityEngine.SceneManagement;
 
 public class sentou3 : MonoBehaviour
 {
-    public GameObject bulletObjA; //追加
+    public GameObject bulletObjA;
     public float moveSpeed = 5f;
     public float maxShotDelay;
     public float curShotDelay;
@@ -79,7 +79,7 @@ public class sentou3 : MonoBehaviour
 
     }
 
-    void Move() //追加
+    void Move()
     {
         if (Input.GetKey(KeyCode.A) || Input.GetAxis("Horizontal1") < 0)
         {
@@ -103,15 +103,15 @@ public class sentou3 : MonoBehaviour
             return;
         }
 
-        //Bulletキャラクターを自分の位置に出現させて、上向きに飛ばしてください
-        GameObject bullet = Instantiate(bulletObjA, transform.position, transform.rotation); //追加
+        //Bulletキャラクターを自分の位置に出現させて、上向きに飛ばす
+        GameObject bullet = Instantiate(bulletObjA, transform.position, transform.rotation);
         Rigidbody2D rigid = bullet.GetComponent<Rigidbody2D>();
         rigid.AddForce(Vector2.up * 15f, ForceMode2D.Impulse);
 
         curShotDelay = 0;
     }
 
-    void Reload() //追加
+    void Reload()
     {
         curShotDelay += Time.deltaTime;
     }

@@ -3,7 +3,7 @@ using UnityEngine.SceneManagement;
 
 public class sentou5 : MonoBehaviour
 {
-    public GameObject bulletObjA; //追加
+    public GameObject bulletObjA;
     public float moveSpeed = 5f;
     public float distance = 1.5f; // 移動範囲
     public float maxShotDelay;
@@ -74,14 +74,14 @@ public class sentou5 : MonoBehaviour
         }
 
         //Bulletキャラクターを自分の位置に出現させて、下向きに飛ばす
-        GameObject bullet = Instantiate(bulletObjA, transform.position, transform.rotation); //追加
+        GameObject bullet = Instantiate(bulletObjA, transform.position, transform.rotation);
         Rigidbody2D rigid = bullet.GetComponent<Rigidbody2D>();
         rigid.AddForce(Vector2.down * 20f, ForceMode2D.Impulse);
 
         curShotDelay = 0;
     }
 
-    void Reload() //追加
+    void Reload()
     {
         curShotDelay += Time.deltaTime;
     }
