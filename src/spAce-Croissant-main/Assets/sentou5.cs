@@ -103,7 +103,7 @@ public class sentou5 : MonoBehaviour
         float newY = transform.position.y;
 
         // ランダムなX座標を取得
-        float randomX = Random.Range(minBounds.x + halfWidth + 1.5f, maxBounds.x - halfWidth - 1.5f);
+        float randomX = Random.Range(minBounds.x + halfWidth + distance, maxBounds.x - halfWidth - distance);
 
         // 新しい位置を設定
         transform.position = new Vector3(randomX, newY, transform.position.z);
